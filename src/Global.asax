@@ -1,0 +1,1 @@
+<%@ Application Inherits="SMS.MvcApplication" Language="C#" %>
