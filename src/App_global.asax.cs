@@ -128,9 +128,9 @@ namespace ASP
                 + "                                                <div class=\"col-md-12\">\r\n"
                 + "                                                    <span style=\"color:red; font-size:14px; margin-left:-1px;\">\r\n\r\n");
 
-            // This block depends on the key being present, not on its text. A stored empty value
-            // still writes the red span with an empty count.
-            if (Session["unsuccess_insert"] != null)
+            // Like the two counts of the green panel, the rejected count is written only when its
+            // session entry is present and its text is not empty.
+            if (Session["unsuccess_insert"] != null && Session["unsuccess_insert"].ToString() != "")
             {
                 WriteLiteral("                                                            <span style=\"color:red; font-size:14px;\">\r\n"
                     + "                                                                <strong>\r\n");

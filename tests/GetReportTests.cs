@@ -63,19 +63,24 @@ namespace SMS.Tests
         [Fact]
         public void EmptyCountsAndMissingEntriesAddNothing()
         {
-            string html = Render(new Dictionary<string, object>
+            // A missing unsuccess_insert, and one stored as "", both leave the red count out.
+            foreach (string unsuccess in new[] { null, "" })
             {
-                ["total_record"] = "",
-                ["successfull_insertion"] = "",
-            });
+                string html = Render(new Dictionary<string, object>
+                {
+                    ["total_record"] = "",
+                    ["successfull_insertion"] = "",
+                    ["unsuccess_insert"] = unsuccess,
+                });
 
-            Assert.DoesNotContain(EnglishBO.total_records, html);
-            Assert.DoesNotContain(EnglishBO.successfully_inserted, html);
-            Assert.DoesNotContain(EnglishBO.unsuccessfully_inserted, html);
-            Assert.DoesNotContain("<strong>", html);
-            Assert.DoesNotContain("Details saved", html);
-            Assert.Matches(@"<h6 style=""margin-left:12px;"">  </h6>\s*</div>\s*</div>\s*</div>\s*<div class=""col-md-6"">", html);
-            Assert.Matches(@"<h6 style=""margin-left:12px;"">  </h6>\s*</div>\s*</div>\s*</div>\s*</div>", html);
+                Assert.DoesNotContain(EnglishBO.total_records, html);
+                Assert.DoesNotContain(EnglishBO.successfully_inserted, html);
+                Assert.DoesNotContain(EnglishBO.unsuccessfully_inserted, html);
+                Assert.DoesNotContain("<strong>", html);
+                Assert.DoesNotContain("Details saved", html);
+                Assert.Matches(@"<h6 style=""margin-left:12px;"">  </h6>\s*</div>\s*</div>\s*</div>\s*<div class=""col-md-6"">", html);
+                Assert.Matches(@"<h6 style=""margin-left:12px;"">  </h6>\s*</div>\s*</div>\s*</div>\s*</div>", html);
+            }
         }
     }
 }
