@@ -36,7 +36,7 @@ namespace SMS.Tests
             Assert.Equal("GetReport", route.Values["action"]);
 
             var result = Assert.IsType<ViewResult>(new ExportImportInformationController().GetReport());
-            Assert.Equal("", result.ViewName ?? "");
+            Assert.True(string.IsNullOrEmpty(result.ViewName));
 
             // The host's view engine takes the view's class for ~/Views/{controller}/{action}.cshtml from
             // the marker that the build puts beside SMS.dll.
