@@ -80,9 +80,9 @@ namespace ASP
                 + "                                                <div> <h4 style=\"padding-left:10px;\"> Following Records are Successfully Inserted: </h4></div>\r\n\r\n"
                 + "                                                <div class=\"col-lg-12\">\r\n\r\n");
 
-            // The count is shown only when its session text is not empty. Write below HTML-encodes
-            // it, unlike the Html.Raw output used for the lists.
-            if (Session["total_record"].ToString() != "")
+            // The count is shown only when its session entry is present and its text is not empty.
+            // Write below HTML-encodes it, unlike the Html.Raw output used for the lists.
+            if (Session["total_record"] != null && Session["total_record"].ToString() != "")
             {
                 WriteLiteral("                                                        <span style=\"color:green; font-size:14px;\">\r\n");
                 WriteLiteral("                                                            ");
@@ -98,8 +98,8 @@ namespace ASP
             WriteLiteral("\r\n");
 
             // The count of saved records is shown in the green panel next to the total read, and
-            // only when its session text is not empty.
-            if (Session["successfull_insertion"].ToString() != "")
+            // only when its session entry is present and its text is not empty.
+            if (Session["successfull_insertion"] != null && Session["successfull_insertion"].ToString() != "")
             {
                 WriteLiteral("                                                        <span style=\"color:green; font-size:14px;\">\r\n"
                     + "                                                            <strong>\r\n");

@@ -63,14 +63,14 @@ namespace SMS.Tests
         [Fact]
         public void EmptyCountsAndMissingEntriesAddNothing()
         {
-            // A missing unsuccess_insert, and one stored as "", both leave the red count out.
-            foreach (string unsuccess in new[] { null, "" })
+            // Counts that are missing, as after the session expired, and counts stored as "" are all left out.
+            foreach (string count in new[] { null, "" })
             {
                 string html = Render(new Dictionary<string, object>
                 {
-                    ["total_record"] = "",
-                    ["successfull_insertion"] = "",
-                    ["unsuccess_insert"] = unsuccess,
+                    ["total_record"] = count,
+                    ["successfull_insertion"] = count,
+                    ["unsuccess_insert"] = count,
                 });
 
                 Assert.DoesNotContain(EnglishBO.total_records, html);
